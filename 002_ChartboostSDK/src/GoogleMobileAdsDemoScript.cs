@@ -55,9 +55,11 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 	}
 	public void showI()
 	{
+		ShowInterstitial();
 	}
 	public void showIV()
 	{
+		ShowInterstitialVideo();
 	}
 
 	private void RequestInterstitialVideo()
