@@ -114,9 +114,14 @@ public class FoxWalk : MonoBehaviour
                     animalHelthMeter();
                 }
 
-                foreach (GameObject cub in GameObject.FindGameObjectsWithTag("Cub"))
+                // Cubs are sent in only while health stays above 100, so they do not chase a fox
+                // that has fallen.
+                if (animaHealth > 100)
                 {
-                    cub.GetComponent<Wolffollow>().chaseAnimal(this.gameObject.transform);
+                    foreach (GameObject cub in GameObject.FindGameObjectsWithTag("Cub"))
+                    {
+                        cub.GetComponent<Wolffollow>().chaseAnimal(this.gameObject.transform);
+                    }
                 }
             }
         }
