@@ -89,6 +89,7 @@ public class splashScreen : MonoBehaviour
 
         wolfWhite.SetActive(true);
         choice.enabled = true;
+        left.SetActive(false);
         right.SetActive(true);
         splash.enabled = false;
         rhino.SetActive(false);
