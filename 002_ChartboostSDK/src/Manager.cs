@@ -33,6 +33,7 @@ public class Manager : MonoBehaviour {
 		task2 = 0;
 		task3 = 0;
 		progress = PlayerPrefs.GetInt ("progressreport");
+		level = PlayerPrefs.GetInt ("levelreport");
 		// Re-saving the value just read creates the key on a first run, where GetInt returns 0.
 		PlayerPrefs.SetInt("progressreport",progress);
 		PlayerPrefs.SetInt("levelreport",level);
