@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -10,7 +12,12 @@ using Xunit;
 /// </summary>
 public abstract class Game : IDisposable
 {
-    protected Game() => Engine.Reset();
+    protected Game()
+    {
+        Engine.Reset();
+        // Offline unless a test connects: no request leaves this machine.
+        LoopbackNetwork.connect(false);
+    }
 
     public void Dispose() => Engine.Reset();
 
@@ -33,6 +40,33 @@ public abstract class Game : IDisposable
         Application.LoadLevel("Main");
         Engine.Step(0.1f);
         return find<Manager>("manage");
+    }
+
+    /// <summary>Frames of game time, each with a little real time, until done or about 5 s.</summary>
+    protected static void stepUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 500 && !done(); i++)
+        {
+            Engine.Step(0.02f);
+            Thread.Sleep(10);
+        }
+    }
+
+    /// <summary>What the action writes to standard output.</summary>
+    protected static string output(Action<StringWriter> action)
+    {
+        StringWriter written = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(written);
+        try
+        {
+            action(written);
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return written.ToString();
     }
 
     protected static void steps(int count, float deltaTime = 0.1f)
