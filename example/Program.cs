@@ -10,8 +10,8 @@ using UnityEngine;
 public static class Program
 {
     static readonly string[] defaults =
-        { "music", "sound", "wait:20", "settings", "close", "play", "right", "right", "left", "select",
-          "hunt:Deer", "hunt:Rabit", "wait:11", "pause", "closead", "stealth" };
+        { "music", "sound", "wait:20", "stealth", "settings", "close", "moregame", "play", "right", "right", "left",
+          "select", "hunt:Deer", "hunt:Rabit", "wait:11", "pause", "closead" };
 
     public static void Main(string[] args)
     {
