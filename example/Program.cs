@@ -16,8 +16,7 @@ public static class Program
     public static void Main(string[] args)
     {
         LoopbackNetwork.connect(true);
-        Engine.sceneLoaded = Scenes.build;
-        Application.LoadLevel("Menu");
+        Scenes.start();
         wait(0.1f);
         show("start");
         foreach (string command in args.Length > 0 ? args : defaults)

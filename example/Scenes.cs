@@ -8,6 +8,13 @@ public static class Scenes
 {
     public static readonly string[] kinds = { "Deer", "Lion", "Bear", "Fox", "Rabit", "Rhino", "Zebra", "Werewolf" };
 
+    /// <summary>The engine's start: the menu is the first level loaded.</summary>
+    public static void start()
+    {
+        Engine.sceneLoaded = build;
+        Application.LoadLevel("Menu");
+    }
+
     /// <summary>Builds the objects of the level that Application.LoadLevel loads.</summary>
     public static void build(string level)
     {

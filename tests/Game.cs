@@ -26,8 +26,7 @@ public abstract class Game : IDisposable
     /// <summary>Loads the menu as the start does, with its first frame.</summary>
     protected static splashScreen menu()
     {
-        Engine.sceneLoaded = Scenes.build;
-        Application.LoadLevel("Menu");
+        Scenes.start();
         Engine.Step(0.1f);
         return find<splashScreen>("menu");
     }
