@@ -13,22 +13,25 @@ public static class LoopbackNetwork
 
     public static void connect(bool online)
     {
+        if (!online)
+        {
+            TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            closed.Stop();
+            proxy(closed);
+            return;
+        }
         if (listener == null)
         {
             listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             Task.Run(answer);
         }
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        if (!online)
-        {
-            TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
-            closed.Start();
-            port = ((IPEndPoint)closed.LocalEndpoint).Port;
-            closed.Stop();
-        }
-        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + port);
+        proxy(listener);
     }
+
+    static void proxy(TcpListener at) =>
+        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)at.LocalEndpoint).Port);
 
     static async Task answer()
     {
