@@ -31,8 +31,25 @@ public static class Program
     static void press(string command)
     {
         string[] parts = command.Split(':');
+        string needs = parts[0] switch
+        {
+            "music" or "sound" or "settings" or "close" or "play" or "right" or "left" or "back" or "select"
+                or "moregame" or "privacy" => "menu",
+            "stealth" => "playButton",
+            "pause" => "manage",
+            "hunt" => "wolf",
+            _ => null
+        };
+        if (needs != null && GameObject.Find(needs) == null)
+        {
+            Console.WriteLine($"skipped {command}: its object {needs} is not on this screen");
+            return;
+        }
         switch (parts[0])
         {
+            case "right" when !find<splashScreen>("menu").right.activeSelf:
+            case "left" when !find<splashScreen>("menu").left.activeSelf:
+                Console.WriteLine($"skipped {command}: that arrow is hidden"); return;
             case "music": find<splashScreen>("menu").OnMusicPress(); break;
             case "sound": find<splashScreen>("menu").OnSoundPress(); break;
             case "settings": find<splashScreen>("menu").OnSettingPress(); break;
@@ -50,8 +67,11 @@ public static class Program
             case "stealth": find<ButtonAnim>("playButton").clicked(); break;
             case "pause": find<Manager>("manage").onPauseClick(); break;
             case "closead": Chartboost.closeAd(); break;
+            case "hunt" when parts.Length < 2 || !Scenes.kinds.Contains(parts[1]) || GameObject.FindGameObjectsWithTag(parts[1]).Length == 0:
+                Console.WriteLine($"skipped {command}: no such animal is left to hunt"); return;
             case "hunt": Scenes.hunt(parts[1]); break;
-            case "wait": wait(float.Parse(parts[1])); return;
+            case "wait" when float.TryParse(parts.ElementAtOrDefault(1), out float seconds): wait(seconds); return;
+            case "wait": Console.WriteLine($"skipped {command}: the wait is not a number"); return;
             default: Console.WriteLine("unknown command " + command); return;
         }
         wait(0.5f);
@@ -94,7 +114,7 @@ public static class Program
         string[] alive = Scenes.kinds.Where(k => GameObject.FindGameObjectsWithTag(k).Length > 0).ToArray();
         Console.WriteLine($"    animals alive: {string.Join(" ", alive)}; corpses: " +
             string.Join(" ", Scenes.kinds.Where(k => GameObject.Find(k + "Dead(Clone)") != null)) +
-            (step.StartsWith("hunt:") ? $"; health bar {find<UnityEngine.UI.Scrollbar>(step[5..] + "Health").size:F2}" : ""));
+            (step.StartsWith("hunt:") && Scenes.kinds.Contains(step[5..]) ? $"; health bar {find<UnityEngine.UI.Scrollbar>(step[5..] + "Health").size:F2}" : ""));
     }
 
     static string clip(string name)
