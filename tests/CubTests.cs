@@ -44,6 +44,11 @@ public class CubTests : Game
         main();
         cub().gameObject.SendMessage("OnCollisionEnter", new Collision(GameObject.Find("Lion")));
         Assert.False(cub().attack);
+        // Leaving it starts no chase either: the cub has no enemy to run at.
+        cub().gameObject.SendMessage("OnCollisionExit", new Collision(GameObject.Find("Lion")));
+        Assert.False(cub().follow);
+        Engine.Step(0.1f);
+        Assert.True(playing("wolf_idle"));
         cub().transform.position = new Vector3(5, 0, 5);
         cub().attack = true;
         Engine.Step(0.1f);

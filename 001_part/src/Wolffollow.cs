@@ -152,47 +152,47 @@ public class Wolffollow : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Losing contact with any listed animal sets follow, whatever the state was before. Leaving
-    /// Finish sends the wolf back to its post.
+    /// Losing contact with a listed animal while attacking goes back to the chase; an idle wolf
+    /// has no enemy to chase. Leaving Finish sends the wolf back to its post.
     /// </summary>
     void OnCollisionExit(Collision col)
     {
-        if (col.gameObject.tag == "Deer")
+        if (col.gameObject.tag == "Deer" && attack == true)
         {
             attack = false;
             follow = true;
         }
-        if (col.gameObject.tag == "Lion")
+        if (col.gameObject.tag == "Lion" && attack == true)
         {
             attack = false;
             follow = true;
         }
-        if (col.gameObject.tag == "Bear")
+        if (col.gameObject.tag == "Bear" && attack == true)
         {
             attack = false;
             follow = true;
         }
-        if (col.gameObject.tag == "Fox")
+        if (col.gameObject.tag == "Fox" && attack == true)
         {
             attack = false;
             follow = true;
         }
-        if (col.gameObject.tag == "Rabit")
+        if (col.gameObject.tag == "Rabit" && attack == true)
         {
             attack = false;
             follow = true;
         }
-        if (col.gameObject.tag == "Rhino")
+        if (col.gameObject.tag == "Rhino" && attack == true)
         {
             attack = false;
             follow = true;
         }
-        if (col.gameObject.tag == "Zebra")
+        if (col.gameObject.tag == "Zebra" && attack == true)
         {
             attack = false;
             follow = true;
         }
-        if (col.gameObject.tag == "Werewolf")
+        if (col.gameObject.tag == "Werewolf" && attack == true)
         {
             attack = false;
             follow = true;
