@@ -168,7 +168,10 @@ namespace UnityEngine
         internal bool started;
 
         /// <summary>Starts the coroutine method of that name, public or private.</summary>
-        public void StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Engine.call(this, methodName));
+        public void StartCoroutine(string methodName) => Engine.run(this, (IEnumerator)Engine.call(this, methodName), methodName);
+
+        /// <summary>Stops every coroutine of this script started by that name.</summary>
+        public void StopCoroutine(string methodName) => Engine.stop(this, methodName);
 
         public void StartCoroutine(IEnumerator routine) => Engine.run(this, routine);
 
@@ -299,6 +302,7 @@ namespace UnityEngine
         {
             public MonoBehaviour owner;
             public IEnumerator body;
+            public string name;
             public float secondsLeft;
             public int startFrame;
         }
@@ -352,8 +356,11 @@ namespace UnityEngine
             GameObject.scene.ToArray().SelectMany(g => g.components.OfType<MonoBehaviour>().ToArray())
                 .Where(s => s.gameObject.live && s.enabled);
 
-        internal static void run(MonoBehaviour owner, IEnumerator body) =>
-            advance(new Routine { owner = owner, body = body });
+        internal static void run(MonoBehaviour owner, IEnumerator body, string name = null) =>
+            advance(new Routine { owner = owner, body = body, name = name });
+
+        internal static void stop(MonoBehaviour owner, string name) =>
+            routines.RemoveAll(r => r.owner == owner && r.name == name);
 
         static void advance(Routine routine)
         {

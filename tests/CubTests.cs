@@ -39,6 +39,20 @@ public class CubTests : Game
     }
 
     [Fact]
+    public void ANewChaseWithinTenSecondsIsNotCutShortByTheLastTimer()
+    {
+        main();
+        cub().chaseAnimal(GameObject.Find("Deer").transform);
+        cub().stopChasing();
+        steps(50);
+        GameObject lion = GameObject.Find("Lion");
+        cub().chaseAnimal(lion.transform);
+        steps(60);
+        Assert.False(cub().takePos);
+        Assert.Equal(lion.transform.position, cub().transform.position);
+    }
+
+    [Fact]
     public void ContactWithoutChaseIsNoAttackAndAttackOutranksReturning()
     {
         main();

@@ -23,12 +23,14 @@ public class Wolffollow : MonoBehaviour {
         takePos = true;
     }
     /// <summary>
-    /// Clears takePos because returning to the post would otherwise win over the chase in Update.
+    /// Clears takePos because returning to the post would otherwise win over the chase in Update,
+    /// and stops the last chase's timer, which would set it again.
     /// </summary>
     public void chaseAnimal(Transform animal) {
         enemy = animal;
         follow = true;
         takePos = false;
+        StopCoroutine("takingPos");
     }
 
     public void stopChasing()
@@ -40,7 +42,8 @@ public class Wolffollow : MonoBehaviour {
     }
 
     /// <summary>
-    /// Each stopChasing call starts its own timer, and each one sets takePos after 10 seconds.
+    /// Each stopChasing call starts its own timer, and each one sets takePos after 10 seconds
+    /// unless chaseAnimal stops it first.
     /// </summary>
     IEnumerator takingPos()
     {
