@@ -68,8 +68,8 @@ public class Wolffollow : MonoBehaviour {
         {
             Vector3 pos = target.transform.position;
             pos.y = transform.position.y;
-            transform.position = Vector3.MoveTowards(transform.position, target.transform.position, Time.deltaTime * speed);
-            transform.LookAt(target.transform.position);//상대방 쳐다보기
+            transform.position = Vector3.MoveTowards(transform.position, pos, Time.deltaTime * speed);
+            transform.LookAt(pos);//상대방 쳐다보기
 
             // The run animation plays only when speed is exactly 6.0. Any other value plays the
             // walk animation.
