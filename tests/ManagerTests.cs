@@ -96,6 +96,21 @@ public class ManagerTests : Game
     }
 
     [Fact]
+    public void TheKillThatEndsAQuestDoesNotCountForTheNext()
+    {
+        Manager manager = mainAtQuest(14);
+        kill(manager, 3, 4, 5);
+        Assert.Equal("15 / 20", manager.questTxt0.text);
+        Assert.Equal("0 / 1", manager.questTxt1.text);
+        kill(manager, 6, 7, 5);
+        Assert.Equal("16 / 20", manager.questTxt0.text);
+        Assert.Equal("0 / 1", manager.questTxt3.text);
+        kill(manager, 3, 4, 4, 5);
+        Assert.Equal("17 / 20", manager.questTxt0.text);
+        Assert.Equal("0 / 2", manager.questTxt2.text);
+    }
+
+    [Fact]
     public void TwoKillQuestCountsToTwo()
     {
         Manager manager = mainAtQuest(16);

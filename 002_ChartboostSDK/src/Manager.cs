@@ -466,6 +466,8 @@ public class Manager : MonoBehaviour {
 			task1 = 0;
 			task2 = 0;
 			task3 = 0;
+			// The kill that ends this quest is spent: 500 keeps the next quest from counting it too.
+			diedAnimNo = 500;
 			quest15 ();
 		}
 	}
@@ -499,6 +501,7 @@ public class Manager : MonoBehaviour {
 			task1 = 0;
 			task2 = 0;
 			task3 = 0;
+			diedAnimNo = 500;
 			quest16 ();
 		}
 	}
@@ -544,6 +547,7 @@ public class Manager : MonoBehaviour {
 			task1 = 0;
 			task2 = 0;
 			task3 = 0;
+			diedAnimNo = 500;
 			quest17 ();
 		}
 	}
