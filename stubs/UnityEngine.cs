@@ -272,15 +272,15 @@ namespace UnityEngine
     }
 
     /// <summary>A real GET with a short timeout; HttpClient honours HttpClient.DefaultProxy.</summary>
-    public class WWW
+    public class WWW : IDisposable
     {
+        readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
         readonly Task request;
 
         public WWW(string url)
         {
             request = Task.Run(async () =>
             {
-                using HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
                 using HttpResponseMessage response = await client.GetAsync(url);
                 response.EnsureSuccessStatusCode();
             });
@@ -290,6 +290,9 @@ namespace UnityEngine
 
         public string error => !request.IsCompleted || request.IsCompletedSuccessfully ? null
             : request.Exception?.GetBaseException().Message ?? "The request timed out.";
+
+        /// <summary>Releases the request's connection.</summary>
+        public void Dispose() => client.Dispose();
     }
 
     /// <summary>The engine's frame loop, which the engine does not name publicly.</summary>

@@ -187,6 +187,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 		{
 			Debug.Log ("NO Internet Connection...");
 		}
+		www.Dispose();
 	}
 	public void Request_ChartBoostVideo_Chek_Conn()
 	{
@@ -205,6 +206,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 		{
 			Debug.Log ("NO Internet Connection...");
 		}
+		www.Dispose();
 	}
 
 
