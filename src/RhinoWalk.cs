@@ -32,7 +32,7 @@ public class RhinoWalk : MonoBehaviour
         // quarters of it.
         animaHealth = 4000;
 
-        healer.size = (float)animaHealth / 4000;
+        healer.size = animaHealth / 4000;
 
     }
 
@@ -122,7 +122,7 @@ public class RhinoWalk : MonoBehaviour
                 if (animaHealth > 0)
                 {
                     animaHealth = animaHealth - 10;
-                    healer.size = (float)animaHealth / 4000;
+                    healer.size = animaHealth / 4000;
                     animalHelthMeter();
 
 
@@ -154,7 +154,7 @@ public class RhinoWalk : MonoBehaviour
                 // Each physics step of cub contact removes 1 health, a tenth of the player's hit.
                 animaHealth--;
 
-                healer.size = (float)animaHealth / 4000;
+                healer.size = animaHealth / 4000;
                 animalHelthMeter();
 
             }

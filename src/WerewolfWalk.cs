@@ -31,7 +31,7 @@ public class WerewolfWalk : MonoBehaviour
         // Health starts at 5000 and the bar shows health / 5000, so 2500 health fills half of it.
         animaHealth = 5000;
 
-        healer.size = (float)animaHealth / 5000;
+        healer.size = animaHealth / 5000;
 
     }
 
@@ -126,7 +126,7 @@ public class WerewolfWalk : MonoBehaviour
                 if (animaHealth > 0)
                 {
                     animaHealth = animaHealth - 10;
-                    healer.size = (float)animaHealth / 5000;
+                    healer.size = animaHealth / 5000;
                     animalHelthMeter();
 
 
@@ -158,7 +158,7 @@ public class WerewolfWalk : MonoBehaviour
                 // Each physics step of cub contact removes 1 health, a tenth of the player's hit.
                 animaHealth--;
 
-                healer.size = (float)animaHealth / 5000;
+                healer.size = animaHealth / 5000;
                 animalHelthMeter();
 
             }

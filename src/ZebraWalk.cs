@@ -21,7 +21,7 @@ public class ZebraWalk : MonoBehaviour
         // Health starts at 3000 and the bar shows health / 3000, so 1500 health fills half of it.
         animaHealth = 3000;
 
-        healer.size = (float)animaHealth / 3000;
+        healer.size = animaHealth / 3000;
     }
 
     // Update is called once per frame
@@ -111,7 +111,7 @@ public class ZebraWalk : MonoBehaviour
                 if (animaHealth > 0)
                 {
                     animaHealth = animaHealth - 10;
-                    healer.size = (float)animaHealth / 3000;
+                    healer.size = animaHealth / 3000;
                     animalHelthMeter();
 
 
@@ -143,7 +143,7 @@ public class ZebraWalk : MonoBehaviour
                 // Each physics step of cub contact removes 1 health, a tenth of the player's hit.
                 animaHealth--;
 
-                healer.size = (float)animaHealth / 3000;
+                healer.size = animaHealth / 3000;
                 animalHelthMeter();
 
             }
