@@ -70,8 +70,7 @@ public class BearWalk : MonoBehaviour
 		if (col.gameObject.tag == "Player") {
 			GameObject obj = GameObject.Find ("wolf");
 			PlayerWalk walkScript = obj.GetComponent<PlayerWalk> ();
-			bool test = walkScript.attackPressed;
-			if (test) {
+			if (walkScript.attackPressed) {
 				GameObject[] Cubs = GameObject.FindGameObjectsWithTag ("Cub");
 				foreach (GameObject hit in Cubs) {
 					hit.GetComponent<Wolffollow> ().chaseAnimal (this.gameObject.transform);
@@ -93,8 +92,7 @@ public class BearWalk : MonoBehaviour
 			animCheck = false;
 			GameObject obj = GameObject.Find ("wolf");
 			PlayerWalk walkScript = obj.GetComponent<PlayerWalk> ();
-			bool test = walkScript.attackPressed;
-			if (test) {
+			if (walkScript.attackPressed) {
 				
 				// Each contact frame with attack held removes 10, so 350 such frames empty the
 				// bear. The guard stops health from dropping further once it is at or below zero.

@@ -69,8 +69,7 @@ public class DeerWalk : MonoBehaviour
 		if (col.gameObject.tag == "Player") {
 			GameObject obj = GameObject.Find ("wolf");
 			PlayerWalk walkScript = obj.GetComponent<PlayerWalk> ();
-			bool test = walkScript.attackPressed;
-			if (test) {
+			if (walkScript.attackPressed) {
 				GameObject[] Cubs = GameObject.FindGameObjectsWithTag ("Cub");
 				foreach (GameObject hit in Cubs) {
 					hit.GetComponent<Wolffollow> ().chaseAnimal (this.gameObject.transform);
@@ -92,8 +91,7 @@ public class DeerWalk : MonoBehaviour
 			animCheck = false;
 			GameObject obj = GameObject.Find ("wolf");
 			PlayerWalk walkScript = obj.GetComponent<PlayerWalk> ();
-			bool test = walkScript.attackPressed;
-			if (test) {
+			if (walkScript.attackPressed) {
 				
 				// Each contact frame with attack held removes 10, so 100 such frames empty the
 				// deer. The guard stops health from dropping further once it is at or below zero.

@@ -72,10 +72,9 @@ public class FoxWalk : MonoBehaviour
         {
             //새끼들을 모두 찾아서 추격한다
             GameObject wolf = GameObject.Find("wolf");
-            PlayerWalk tmp = wolf.GetComponent<PlayerWalk>();
+            PlayerWalk walkScript = wolf.GetComponent<PlayerWalk>();
             // Cubs join only if the player is attacking at the moment of first contact.
-            bool tmp2 = tmp.attackPressed;
-            if (tmp2)
+            if (walkScript.attackPressed)
             {
                 foreach (GameObject cub in GameObject.FindGameObjectsWithTag("Cub"))
                 {
@@ -99,9 +98,8 @@ public class FoxWalk : MonoBehaviour
 
             //공격하면 참
             GameObject player = GameObject.Find("wolf");
-            PlayerWalk tmp1 = player.GetComponent<PlayerWalk>();
-            bool tmp2 = tmp1.attackPressed;
-            if (tmp2)
+            PlayerWalk walkScript = player.GetComponent<PlayerWalk>();
+            if (walkScript.attackPressed)
             {
                 // The health guard stops damage below zero and keeps the death step from running
                 // again on later frames.

@@ -75,9 +75,8 @@ public class LionWalk : MonoBehaviour
         {
             //새끼들을 모두 찾아서 추격한다
             GameObject wolf = GameObject.Find("wolf");
-            PlayerWalk tmp = wolf.GetComponent<PlayerWalk>();
-            bool tmp2 = tmp.attackPressed;
-            if (tmp2) {
+            PlayerWalk walkScript = wolf.GetComponent<PlayerWalk>();
+            if (walkScript.attackPressed) {
                 foreach (GameObject cub in GameObject.FindGameObjectsWithTag("Cub"))
                 {
                     cub.GetComponent<Wolffollow>().chaseAnimal(this.gameObject.transform);
@@ -100,9 +99,8 @@ public class LionWalk : MonoBehaviour
 
             //공격하면 참
             GameObject player = GameObject.Find("wolf");
-            PlayerWalk tmp1 = player.GetComponent<PlayerWalk>();
-            bool tmp2 = tmp1.attackPressed;
-            if (tmp2)
+            PlayerWalk walkScript = player.GetComponent<PlayerWalk>();
+            if (walkScript.attackPressed)
             {
                 // The guard keeps health from dropping further once zero and prevents the death
                 // step from repeating.

@@ -57,8 +57,7 @@ public class RabitWalk : MonoBehaviour {
 		if (col.gameObject.tag == "Player") {
 			GameObject player = GameObject.Find ("wolf");
 			PlayerWalk pcon = player.GetComponent<PlayerWalk>();
-			bool isAttackPress = pcon.attackPressed;
-			if(isAttackPress)
+			if(pcon.attackPressed)
 			{
 				GameObject[] wolfs = GameObject.FindGameObjectsWithTag ("Cub");
 				foreach (GameObject wolf in wolfs) {
@@ -76,8 +75,7 @@ public class RabitWalk : MonoBehaviour {
 		if(col.gameObject.tag == "Player") {
 			GameObject player = GameObject.Find ("wolf");
 			PlayerWalk pcon = player.GetComponent<PlayerWalk>();
-			bool isAttackPress = pcon.attackPressed;
-			if (isAttackPress) {
+			if (pcon.attackPressed) {
 				// The > 0 guard stops a death from being reported again once health is spent.
 				if(animaHealth > 0){
 					animaHealth -= 10;

@@ -85,8 +85,7 @@ public class RhinoWalk : MonoBehaviour
         {
             GameObject wolf = GameObject.Find("wolf");
             PlayerWalk pw = wolf.GetComponent<PlayerWalk>();
-            bool attackPress = pw.attackPressed;
-            if (attackPress)
+            if (pw.attackPressed)
             {
 
                 GameObject[] chaseWolf;
@@ -114,8 +113,7 @@ public class RhinoWalk : MonoBehaviour
             animCheck = false;
             GameObject wolf = GameObject.Find("wolf");
             PlayerWalk pw = wolf.GetComponent<PlayerWalk>();
-            bool attackPress = pw.attackPressed;
-            if (attackPress)
+            if (pw.attackPressed)
             {
 
 

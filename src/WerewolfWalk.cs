@@ -89,8 +89,7 @@ public class WerewolfWalk : MonoBehaviour
         {
             GameObject wolf = GameObject.Find("wolf");
             PlayerWalk pw = wolf.GetComponent<PlayerWalk>();
-            bool attackPress = pw.attackPressed;
-            if (attackPress)
+            if (pw.attackPressed)
             {
 
                 GameObject[] chaseWolf;
@@ -118,8 +117,7 @@ public class WerewolfWalk : MonoBehaviour
             animCheck = false;
             GameObject wolf = GameObject.Find("wolf");
             PlayerWalk pw = wolf.GetComponent<PlayerWalk>();
-            bool attackPress = pw.attackPressed;
-            if (attackPress)
+            if (pw.attackPressed)
             {
 
 

@@ -74,8 +74,7 @@ public class ZebraWalk : MonoBehaviour
         {
             GameObject wolf = GameObject.Find("wolf");
             PlayerWalk pw = wolf.GetComponent<PlayerWalk>();
-            bool attackPress = pw.attackPressed;
-            if (attackPress)
+            if (pw.attackPressed)
             {
 
                 GameObject[] chaseWolf;
@@ -103,8 +102,7 @@ public class ZebraWalk : MonoBehaviour
             animCheck = false;
             GameObject wolf = GameObject.Find("wolf");
             PlayerWalk pw = wolf.GetComponent<PlayerWalk>();
-            bool attackPress = pw.attackPressed;
-            if (attackPress)
+            if (pw.attackPressed)
             {
 
 
