@@ -68,8 +68,7 @@ public class RhinoWalk : MonoBehaviour
             chaseWolf = GameObject.FindGameObjectsWithTag("Cub");
             foreach (var cb in chaseWolf)
             {
-                Wolffollow abc = cb.GetComponent<Wolffollow>();
-                abc.stopChasing();
+                cb.GetComponent<Wolffollow>().stopChasing();
 
             }
             GameObject managementObject = GameObject.Find("manage");
@@ -92,8 +91,7 @@ public class RhinoWalk : MonoBehaviour
                 chaseWolf = GameObject.FindGameObjectsWithTag("Cub");
                 foreach (var cb in chaseWolf)
                 {
-                    Wolffollow abc = cb.GetComponent<Wolffollow>();
-                    abc.chaseAnimal(gameObject.transform);
+                    cb.GetComponent<Wolffollow>().chaseAnimal(gameObject.transform);
 
                 }
             }
@@ -133,8 +131,7 @@ public class RhinoWalk : MonoBehaviour
                     chaseWolf = GameObject.FindGameObjectsWithTag("Cub");
                     foreach (var cb in chaseWolf)
                     {
-                        Wolffollow abc = cb.GetComponent<Wolffollow>();
-                        abc.chaseAnimal(gameObject.transform);
+                        cb.GetComponent<Wolffollow>().chaseAnimal(gameObject.transform);
 
                     }
 

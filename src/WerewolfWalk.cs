@@ -71,8 +71,7 @@ public class WerewolfWalk : MonoBehaviour
             chaseWolf = GameObject.FindGameObjectsWithTag("Cub");
             foreach (var cb in chaseWolf)
             {
-                Wolffollow abc = cb.GetComponent<Wolffollow>();
-                abc.stopChasing();
+                cb.GetComponent<Wolffollow>().stopChasing();
 
             }
             GameObject managementObject = GameObject.Find("manage");
@@ -96,8 +95,7 @@ public class WerewolfWalk : MonoBehaviour
                 chaseWolf = GameObject.FindGameObjectsWithTag("Cub");
                 foreach (var cb in chaseWolf)
                 {
-                    Wolffollow abc = cb.GetComponent<Wolffollow>();
-                    abc.chaseAnimal(gameObject.transform);
+                    cb.GetComponent<Wolffollow>().chaseAnimal(gameObject.transform);
 
                 }
             }
@@ -137,8 +135,7 @@ public class WerewolfWalk : MonoBehaviour
                     chaseWolf = GameObject.FindGameObjectsWithTag("Cub");
                     foreach (var cb in chaseWolf)
                     {
-                        Wolffollow abc = cb.GetComponent<Wolffollow>();
-                        abc.chaseAnimal(gameObject.transform);
+                        cb.GetComponent<Wolffollow>().chaseAnimal(gameObject.transform);
 
                     }
 

@@ -57,8 +57,7 @@ public class ZebraWalk : MonoBehaviour
             chaseWolf = GameObject.FindGameObjectsWithTag("Cub");
             foreach (var cb in chaseWolf)
             {
-                Wolffollow abc = cb.GetComponent<Wolffollow>();
-                abc.stopChasing();
+                cb.GetComponent<Wolffollow>().stopChasing();
 
             }
             GameObject managementObject = GameObject.Find("manage");
@@ -81,8 +80,7 @@ public class ZebraWalk : MonoBehaviour
                 chaseWolf = GameObject.FindGameObjectsWithTag("Cub");
                 foreach (var cb in chaseWolf)
                 {
-                    Wolffollow abc = cb.GetComponent<Wolffollow>();
-                    abc.chaseAnimal(gameObject.transform);
+                    cb.GetComponent<Wolffollow>().chaseAnimal(gameObject.transform);
 
                 }
             }
@@ -122,8 +120,7 @@ public class ZebraWalk : MonoBehaviour
                     chaseWolf = GameObject.FindGameObjectsWithTag("Cub");
                     foreach (var cb in chaseWolf)
                     {
-                        Wolffollow abc = cb.GetComponent<Wolffollow>();
-                        abc.chaseAnimal(gameObject.transform);
+                        cb.GetComponent<Wolffollow>().chaseAnimal(gameObject.transform);
 
                     }
 
