@@ -57,8 +57,8 @@ public class BearWalk : MonoBehaviour
 			}
 
 			GameObject man = GameObject.Find ("manage");
-			Manager man1 = man.GetComponent<Manager> ();
-			man1.InstanceDieAnim (2, transform.position, transform.rotation);
+			Manager manager = man.GetComponent<Manager> ();
+			manager.InstanceDieAnim (2, transform.position, transform.rotation);
 			Bearrun rn = animMain.GetComponent<Bearrun> ();
 			rn.objectDestroy ();
 

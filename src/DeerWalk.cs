@@ -56,8 +56,8 @@ public class DeerWalk : MonoBehaviour
 				hit.GetComponent<Wolffollow> ().stopChasing ();
 			}
 			GameObject man = GameObject.Find ("manage");
-			Manager man1 = man.GetComponent<Manager>();
-			man1.InstanceDieAnim (0, transform.position, transform.rotation);
+			Manager manager = man.GetComponent<Manager>();
+			manager.InstanceDieAnim (0, transform.position, transform.rotation);
 			Deerrun rn = animMain.GetComponent<Deerrun> ();
 			rn.objectDestroy ();
 			

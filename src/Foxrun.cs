@@ -32,15 +32,15 @@ public class Foxrun : MonoBehaviour
         int Selected = PlayerPrefs.GetInt("mainplayer");
 
         GameObject manageTarget = GameObject.Find("manage");
-        SelectedPlayer tmp;
-        tmp = manageTarget.GetComponent<SelectedPlayer>();
+        SelectedPlayer selectedPlayer;
+        selectedPlayer = manageTarget.GetComponent<SelectedPlayer>();
         
         if (Selected == 0) {
-            target = tmp.br.transform;
+            target = selectedPlayer.br.transform;
         } else if (Selected == 1) {
-            target = tmp.bl.transform;
+            target = selectedPlayer.bl.transform;
         } else {
-            target = tmp.wh.transform;
+            target = selectedPlayer.wh.transform;
         }
         
     }
@@ -50,14 +50,14 @@ public class Foxrun : MonoBehaviour
     {
         if (run)
         {
-            Vector3 target1 = target.transform.position;
+            Vector3 targetPosition = target.transform.position;
             // Holding the fox's own height keeps it moving flat instead of climbing or sinking
             // toward the player's pivot.
-            target1.y = transform.position.y;
+            targetPosition.y = transform.position.y;
             // Step is one unit per second of frame time, so chase speed does not depend on frame
             // rate.
-            transform.position = Vector3.MoveTowards(transform.position, target1, Time.deltaTime);
-            Quaternion rotation = Quaternion.LookRotation(target1 - _myTransform.position);
+            transform.position = Vector3.MoveTowards(transform.position, targetPosition, Time.deltaTime);
+            Quaternion rotation = Quaternion.LookRotation(targetPosition - _myTransform.position);
             // With damping 6 the turn blend is deltaTime times 1.2, about 0.02 at 60 frames per
             // second.
             _myTransform.rotation = Quaternion.Slerp(_myTransform.rotation, rotation, Time.deltaTime / 5.0f * damping);

@@ -32,20 +32,20 @@ public class Lionrun : MonoBehaviour
         int Selected = PlayerPrefs.GetInt("mainplayer");
 
         GameObject manageTarget = GameObject.Find("manage");
-        SelectedPlayer tmp;
-        tmp = manageTarget.GetComponent<SelectedPlayer>();
+        SelectedPlayer selectedPlayer;
+        selectedPlayer = manageTarget.GetComponent<SelectedPlayer>();
 
         if (Selected == 0)
         {
-            target = tmp.br.transform;
+            target = selectedPlayer.br.transform;
         }
         else if (Selected == 1)
         {
-            target = tmp.bl.transform;
+            target = selectedPlayer.bl.transform;
         }
         else
         {
-            target = tmp.wh.transform;
+            target = selectedPlayer.wh.transform;
         }
     }
 
@@ -54,13 +54,13 @@ public class Lionrun : MonoBehaviour
     {
         if (this.run)
             {
-                Vector3 target1 = target.transform.position;
+                Vector3 targetPosition = target.transform.position;
                 // Keeping the lion's own height makes the chase stay on a level plane.
-                target1.y = transform.position.y;
+                targetPosition.y = transform.position.y;
                 // MoveTowards never overshoots, so the lion stops at the target instead of passing
                 // it.
-                transform.position = Vector3.MoveTowards(transform.position, target1, Time.deltaTime);
-                Quaternion rotation = Quaternion.LookRotation(target1 - _myTransform.position);
+                transform.position = Vector3.MoveTowards(transform.position, targetPosition, Time.deltaTime);
+                Quaternion rotation = Quaternion.LookRotation(targetPosition - _myTransform.position);
                 // Damping 6 divided by 5 gives a turn blend of deltaTime times 1.2 each frame.
                 _myTransform.rotation = Quaternion.Slerp(_myTransform.rotation, rotation, Time.deltaTime / 5.0f * damping);
             }

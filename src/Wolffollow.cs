@@ -55,16 +55,16 @@ public class Wolffollow : MonoBehaviour {
     /// Returning outranks chasing, so chaseAnimal must clear takePos.
     /// </summary>
     void Update () {
-        Vector3 target1 = target.transform.position;
+        Vector3 targetPosition = target.transform.position;
         // Uses the wolf's own height so that only the horizontal offset decides whether it is
         // already at the post.
-        target1.y = transform.position.y;
+        targetPosition.y = transform.position.y;
 
         if (attack)
         {
             GetComponent<Animation>().Play("wolf_attack2");
         }
-        else if (takePos && transform.position != target1)
+        else if (takePos && transform.position != targetPosition)
         {
             Vector3 pos = target.transform.position;
             pos.y = transform.position.y;
