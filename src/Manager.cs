@@ -57,8 +57,8 @@ public class Manager : MonoBehaviour {
 		// Needs a scene object named "adMaster" that carries GoogleMobileAdsDemoScript. If Find
 		// returns null, the next line throws.
 		GameObject adMaster = GameObject.Find ("adMaster");
-		GoogleMobileAdsDemoScript ad2 = adMaster.GetComponent<GoogleMobileAdsDemoScript>();
-		ad2.showI();
+		GoogleMobileAdsDemoScript ad = adMaster.GetComponent<GoogleMobileAdsDemoScript>();
+		ad.showI();
 	}
 	/// <summary>
 	/// Adds points and rolls anything past 50 into one level. For example, 48 + 5 = 53 becomes 3

@@ -47,9 +47,8 @@ public class splashScreen : MonoBehaviour
         // Unset keys read as 0, so on a first run both music and sound start off.
         music = PlayerPrefs.GetInt("musicvalue");
         sound = PlayerPrefs.GetInt("soundvalue");
-        int ms = PlayerPrefs.GetInt("musicvalue");
         // Music is passed to BGSound at startup, but the sound setting only changes its icon here.
-        if (ms == 1)
+        if (music == 1)
         {
             music_img.texture = music_on;
             GameObject managementObject = GameObject.Find("soundMaster");
@@ -63,8 +62,7 @@ public class splashScreen : MonoBehaviour
             BGSound bg = managementObject.GetComponent<BGSound>();
             bg.bgStop();
         }
-        int sd = PlayerPrefs.GetInt("soundvalue");
-        if (sd == 1)
+        if (sound == 1)
         {
             sound_img.texture = sound_on;
         }
@@ -72,10 +70,10 @@ public class splashScreen : MonoBehaviour
         {
             sound_img.texture = sound_off;
         }
-        GameObject managementObject2 = GameObject.Find("adMaster");
-        GoogleMobileAdsDemoScript bg2 = managementObject2.GetComponent<GoogleMobileAdsDemoScript>();
+        GameObject adMaster = GameObject.Find("adMaster");
+        GoogleMobileAdsDemoScript ad = adMaster.GetComponent<GoogleMobileAdsDemoScript>();
         // showB runs every time this menu starts.
-        bg2.showB();
+        ad.showB();
     }
 
     // Update is called once per frame
