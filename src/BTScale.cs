@@ -8,17 +8,17 @@ public class BTScale : MonoBehaviour {
 	void Update () {
 		// Scales against a 1032 by 600 reference and keeps the smaller ratio to hold the aspect. A
 		// 2064 by 900 parent gives 2.0 and 1.5, so the scale is 1.5.
-		float nwidth1 = parentsize.rect.width/1032f;
-		float nheight1 = parentsize.rect.height/600f;
-		float nscale = 0;
-		if(nwidth1 < nheight1)
+		float widthScale = parentsize.rect.width/1032f;
+		float heightScale = parentsize.rect.height/600f;
+		float scale = 0;
+		if(widthScale < heightScale)
 		{
-			nscale = nwidth1;
+			scale = widthScale;
 		}
 		else
 		{
-			nscale = nheight1;
+			scale = heightScale;
 		}
-		gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(realwidth*nscale,realheight*nscale); 
+		gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(realwidth*scale,realheight*scale); 
 	}
 }

@@ -23,11 +23,11 @@ public class ButtonAnim : MonoBehaviour {
 		{
 		count++;
 		GetComponent<Animation>().Play("StealthAnimation");
-		StartCoroutine("tempMethod");
+		StartCoroutine("stopAnimation");
 		}
 	}
 
-	IEnumerator tempMethod()
+	IEnumerator stopAnimation()
 	{
 		
 		yield return new WaitForSeconds(10f);

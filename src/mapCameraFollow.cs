@@ -11,7 +11,6 @@ public class mapCameraFollow : MonoBehaviour {
 	void LateUpdate () {
 		// Runs after Update, so it follows the target's position for this frame. The camera keeps
 		// its own height.
-		float temp = transform.position.y;
-		transform.position = new Vector3 (target.position.x, temp, target.position.z);
+		transform.position = new Vector3 (target.position.x, transform.position.y, target.position.z);
 	}
 }
