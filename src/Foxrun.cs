@@ -27,8 +27,8 @@ public class Foxrun : MonoBehaviour
         run = false;
         count = 0;
 
-        // The stored choice picks the chase target: 0 is br, 1 is bl, and any other value,
-        // including a missing key read as 0 only when set, falls to wh.
+        // The stored choice picks the chase target: 0 is br, 1 is bl, and any other value falls
+        // to wh. A missing key reads as 0, so it targets br.
         int Selected = PlayerPrefs.GetInt("mainplayer");
 
         GameObject manageTarget = GameObject.Find("manage");

@@ -87,8 +87,7 @@ public class Lionrun : MonoBehaviour
     }
 
     /// <summary>
-    /// Only deactivates the lion; the minimap markers are switched off separately because they may
-    /// live elsewhere in the UI.
+    /// Called on death. Hides the lion's three minimap markers, then deactivates the lion.
     /// </summary>
     public void objectDestroy()
     {
