@@ -61,7 +61,7 @@ public class HuntTests : Game
             Assert.Equal(start.z + speed, moved.z, 3);
         else
             Assert.Equal(distance(start, wolf.transform.position) - speed, distance(moved, wolf.transform.position), 3);
-        Assert.True(animal(kind).GetComponent<Animation>().IsPlaying(kind.ToLower().Replace("deer", "stag") + "_" + (kind == "Rabit" ? "run" : "walk")));
+        Assert.True(animal(kind).GetComponent<Animation>().IsPlaying(clip(kind, kind == "Rabit" ? "run" : "walk")));
         animal(kind).SendMessage("OnTriggerExit", sphere);
         steps(10);
         Assert.Equal(moved, animal(kind).transform.position);
@@ -163,7 +163,9 @@ public class HuntTests : Game
     static string animalClip(string kind)
     {
         Animation animation = animal(kind).GetComponent<Animation>();
-        string name = kind == "Deer" ? "stag" : kind.ToLower();
-        return new[] { "walk", "attack", "attack2", "idle" }.Select(c => name + "_" + c).First(animation.IsPlaying);
+        return new[] { "walk", "attack", "attack2", "idle" }.Select(c => clip(kind, c)).First(animation.IsPlaying);
     }
+
+    /// <summary>An animal's clip: kind in lower case, the deer's named stag.</summary>
+    static string clip(string kind, string action) => (kind == "Deer" ? "stag" : kind.ToLower()) + "_" + action;
 }
